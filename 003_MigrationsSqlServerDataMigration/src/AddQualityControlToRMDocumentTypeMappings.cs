@@ -1,0 +1,22 @@
+using Microsoft.EntityFrameworkCore.Migrations;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Infrastructure;
+
+#nullable disable
+
+namespace Migrations.SqlServer.Data.Migrations
+{
+    /// <inheritdoc />
+    [DbContext(typeof(Shared.Data.DbContexts.AppDbContext))]
+    [Migration("20250521115026_AddQualityControlToRMDocumentTypeMappings")]
+    public partial class AddQualityControlToRMDocumentTypeMappings : Migration
+    {
+        /// <summary>
+        /// EF Core creates migrations through reflection, so this public parameterless constructor
+        /// must remain.
+        /// </summary>
+        public AddQualityControlToRMDocumentTypeMappings()
+        {
+        }
+    }
+}
