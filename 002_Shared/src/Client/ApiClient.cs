@@ -1,0 +1,7 @@
+using Shared.Client.Interfaces;
+
+namespace Shared.Client;
+
+public class ApiClient : IApiClient
+{
+}

@@ -1,0 +1,3 @@
+namespace Shared.Common.Validators;
+
+public record ValidationResult(bool IsValid, string Reason = "");

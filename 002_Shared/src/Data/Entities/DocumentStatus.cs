@@ -1,0 +1,7 @@
+namespace Shared.Data.Entities;
+
+public class DocumentStatus : Entity
+{
+    public string Code { get; set; } = string.Empty;
+    public string Description { get; set; } = string.Empty;
+}

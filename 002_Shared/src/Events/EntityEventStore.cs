@@ -1,0 +1,7 @@
+using Shared.Events.Interfaces;
+
+namespace Shared.Events;
+
+public class EntityEventStore : IEntityEventStore
+{
+}

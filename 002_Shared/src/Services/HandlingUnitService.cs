@@ -1,0 +1,7 @@
+using Shared.Interfaces;
+
+namespace Shared.Services;
+
+public class HandlingUnitService : IHandlingUnitService
+{
+}
