@@ -14,5 +14,24 @@ namespace Migrations.SqlServer.Data.Migrations
         public AddNumCopiesToTerminal()
         {
         }
+
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<int>(
+                name: "NumCopies",
+                table: "Terminals",
+                type: "int",
+                nullable: false,
+                defaultValue: 1);
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "NumCopies",
+                table: "Terminals");
+        }
     }
 }

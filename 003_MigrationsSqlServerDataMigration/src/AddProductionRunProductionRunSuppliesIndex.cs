@@ -10,4 +10,20 @@ namespace Migrations.SqlServer.Data.Migrations;
 [Migration("20250707165710_AddProductionRunProductionRunSuppliesIndex")]
 public partial class AddProductionRunProductionRunSuppliesIndex : Migration
 {
+    /// <inheritdoc />
+    protected override void Up(MigrationBuilder migrationBuilder)
+    {
+        migrationBuilder.CreateIndex(
+            name: "IX_ProductionRunSupplies_ProductionRunId",
+            table: "ProductionRunSupplies",
+            column: "ProductionRunId");
+    }
+
+    /// <inheritdoc />
+    protected override void Down(MigrationBuilder migrationBuilder)
+    {
+        migrationBuilder.DropIndex(
+            name: "IX_ProductionRunSupplies_ProductionRunId",
+            table: "ProductionRunSupplies");
+    }
 }

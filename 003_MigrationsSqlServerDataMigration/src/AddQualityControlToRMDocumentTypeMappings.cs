@@ -18,5 +18,24 @@ namespace Migrations.SqlServer.Data.Migrations
         public AddQualityControlToRMDocumentTypeMappings()
         {
         }
+
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<bool>(
+                name: "QualityControl",
+                table: "RMDocumentTypeMappings",
+                type: "bit",
+                nullable: false,
+                defaultValue: false);
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "QualityControl",
+                table: "RMDocumentTypeMappings");
+        }
     }
 }

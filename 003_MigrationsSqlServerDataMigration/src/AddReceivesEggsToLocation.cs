@@ -5,7 +5,27 @@ using Microsoft.EntityFrameworkCore.Migrations;
 namespace Migrations.SqlServer.Data.Migrations
 {
     /// <inheritdoc />
+    [Microsoft.EntityFrameworkCore.Infrastructure.DbContext(typeof(Shared.Data.DbContexts.AppDbContext))]
+    [Migration("20250915100000_AddReceivesEggsToLocation")]
     public partial class AddReceivesEggsToLocation : Migration
     {
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.AddColumn<bool>(
+                name: "ReceivesEggs",
+                table: "Locations",
+                type: "bit",
+                nullable: false,
+                defaultValue: false);
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            migrationBuilder.DropColumn(
+                name: "ReceivesEggs",
+                table: "Locations");
+        }
     }
 }

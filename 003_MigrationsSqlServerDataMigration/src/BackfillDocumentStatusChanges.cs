@@ -13,7 +13,7 @@ namespace Migrations.SqlServer.Data.Migrations
     /// <inheritdoc />
     [DbContext(typeof(AppDbContext))]
     [Migration("20250801110920_BackfillDocumentStatusChanges")]
-    public class BackfillDocumentStatusChanges : Migration
+    public partial class BackfillDocumentStatusChanges : Migration
     {
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)

@@ -1,4 +1,3 @@
-using Data.Context;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
@@ -12,5 +11,22 @@ namespace Migrations.SqlServer.Data.Migrations
     [Migration("20250521113745_InsertQualityControlIntoDocumentStatusTable")]
     public partial class InsertQualityControlIntoDocumentStatusTable : Migration
     {
+        private static readonly Guid QualityControlId = new("9b2f6c1e-7d4a-4e8b-b3c5-0a1d2e3f4a5b");
+
+        /// <inheritdoc />
+        protected override void Up(MigrationBuilder migrationBuilder)
+        {
+            Shared.Data.Managers.SqlKataManager.GetQueryFactory().Query("DocumentStatuses")
+                .Insert(new { Id = QualityControlId, Code = "qualitycontrol", Description = "Controlo de qualidade" },
+                    Shared.Data.Managers.SqlKataManager.GetTransaction());
+        }
+
+        /// <inheritdoc />
+        protected override void Down(MigrationBuilder migrationBuilder)
+        {
+            Shared.Data.Managers.SqlKataManager.GetQueryFactory().Query("DocumentStatuses")
+                .Where("Id", QualityControlId)
+                .Delete(Shared.Data.Managers.SqlKataManager.GetTransaction());
+        }
     }
 }
