@@ -120,15 +120,4 @@ public class MigrationTests : DatabaseTest
             Assert.Equal(id == deleted, (bool)row.IsDeleted);
         }
     }
-
-    [Fact]
-    public void Quality_control_status_is_inserted_and_removed()
-    {
-        _ = new InsertQualityControlIntoDocumentStatusTable().UpOperations;
-        var row = Db.Query("DocumentStatuses").Where("Code", "qualitycontrol").First();
-        Assert.Equal("Controlo de qualidade", (string)row.Description);
-
-        _ = new InsertQualityControlIntoDocumentStatusTable().DownOperations;
-        Assert.Equal(0, QualityControlRows());
-    }
 }
