@@ -1,5 +1,4 @@
 using Microsoft.AspNetCore.Components;
-using MudBlazor;
 using Shared.Data.Entities;
 using Shared.Data.Filters;
 using Shared.Interfaces;
@@ -11,14 +10,10 @@ public partial class SupplierSearchDialog
     [Inject]
     private ISupplierService SupplierService { get; set; } = null!;
 
-    [CascadingParameter]
-    private IMudDialogInstance MudDialog { get; set; } = null!;
-
     [Parameter]
     public SupplierFilter SupplierFilter { get; set; } = new();
 
     private List<Supplier> suppliers = [];
-    private string? search;
 
     protected override async Task OnInitializedAsync() => suppliers = await SupplierService.GetAllAsync(SupplierFilter);
 }
