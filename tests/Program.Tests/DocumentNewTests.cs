@@ -66,6 +66,21 @@ public class DocumentNewTests : DatabaseTest, IAsyncDisposable
     }
 
     [Fact]
+    public async Task External_destinations_leave_out_the_origin_warehouse_and_locations_without_a_parent()
+    {
+        using (var db = CreateContext())
+        {
+            db.Locations.Add(new Location { Name = "Cais Avulso", HasStock = true });
+            db.SaveChanges();
+        }
+        var cut = Render("TRE", "T1");
+        cut.WaitForState(() => cut.FindComponents<MudSelect<Location>>().Count == 2);
+
+        await Choose(cut.FindComponents<MudSelect<Location>>()[0], cut.Instance.OriginLocations, "Câmara 1");
+        Assert.Equal(["Cais Norte 1", "Cais Norte 2"], cut.Instance.DestinationLocations.Values.SelectMany(l => l).Select(l => l.Name).Order());
+    }
+
+    [Fact]
     public void A_terminal_without_a_series_is_sent_back_to_the_list()
     {
         Render("TRI", "T3");

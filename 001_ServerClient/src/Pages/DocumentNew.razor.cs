@@ -122,13 +122,19 @@ namespace Server.Client.Pages
             ChangeLoaderVisibility(true);
             _productTypes = await ProductTypeService.GetAllAsync();
             var documentTypes = await DocumentTypeService.GetAllAsync();
-            // First throws if no document type matches the route code, and openDocumentStatus
-            // likewise needs a status with code "open". Neither lookup is guarded, so a missing
-            // entry throws before isLoading is set back to false.
-            DocumentType = documentTypes.First(dt => dt.Code == DocTypeCode);
+            // A route code that matches no document type, or no status with code "open", hides the
+            // loader and goes back to the list like the guards above.
+            DocumentType = documentTypes.FirstOrDefault(dt => dt.Code == DocTypeCode);
 
             var documentStatuses = await DocumentStatusService.GetAllAsync();
-            openDocumentStatus = documentStatuses.First(ds => ds.Code == "open");
+            openDocumentStatus = documentStatuses.FirstOrDefault(ds => ds.Code == "open");
+            if (DocumentType == null || openDocumentStatus == null)
+            {
+                Snackbar.Add("Erro interno: Tipo de documento não definido", Severity.Error, configure: c => c.SnackbarVariant = Variant.Filled);
+                ChangeLoaderVisibility(false);
+                GoBack();
+                return;
+            }
 
             // The new document starts in the "open" status and takes its series from the current
             // terminal, not from anything the user picks.
@@ -225,11 +231,10 @@ namespace Server.Client.Pages
                     ["Parent"]);
 
                     // External transfers are the opposite of internal ones: every location under
-                    // the origin's parent is excluded. This grouping has no null-parent filter, so
-                    // it relies on the ParentId comparison and the service to leave out locations
-                    // without a parent.
+                    // the origin's parent is excluded, and, as in the origin list, so is every
+                    // location without a parent.
                     DestinationLocations = destinationLocations
-                        .Where(l => l.ParentId != DocumentModel.OriginLocation.ParentId)
+                        .Where(l => l.Parent != null && l.ParentId != DocumentModel.OriginLocation.ParentId)
                         .GroupBy(l => l.Parent.Id)
                         .ToDictionary(g => g.First().Parent, g => g.ToList());
 
