@@ -9,7 +9,7 @@ using Shared.Data.DbContexts;
 
 [DbContext(typeof(AppDbContext))]
 [Migration("20250616151716_AddConfirmedDocumentStatus")]
-public partial class AddConfirmedDocumentStatus : Microsoft.EntityFrameworkCore.Migrations.Migration
+public partial class AddConfirmedDocumentStatus : Migration
 {
   #region Constructors and Destructors
 

@@ -1,13 +1,14 @@
 using Microsoft.EntityFrameworkCore.Migrations;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
+using Shared.Data.DbContexts;
 
 #nullable disable
 
 namespace Migrations.SqlServer.Data.Migrations
 {
     /// <inheritdoc />
-    [DbContext(typeof(Shared.Data.DbContexts.AppDbContext))]
+    [DbContext(typeof(AppDbContext))]
     [Migration("20250521115026_AddQualityControlToRMDocumentTypeMappings")]
     public partial class AddQualityControlToRMDocumentTypeMappings : Migration
     {

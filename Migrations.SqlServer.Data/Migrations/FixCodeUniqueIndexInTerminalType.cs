@@ -1,12 +1,16 @@
+using Microsoft.EntityFrameworkCore.Infrastructure;
+using Microsoft.EntityFrameworkCore.Migrations;
+using Shared.Data.DbContexts;
+
 #nullable disable
 namespace Migrations.SqlServer.Data.Migrations
 {
-    [Microsoft.EntityFrameworkCore.Infrastructure.DbContext(typeof(Shared.Data.DbContexts.AppDbContext))]
-    [Microsoft.EntityFrameworkCore.Migrations.Migration("20250414125947_FixCodeUniqueIndexInTerminalType")]
-    public partial class FixCodeUniqueIndexInTerminalType : Microsoft.EntityFrameworkCore.Migrations.Migration
+    [DbContext(typeof(AppDbContext))]
+    [Migration("20250414125947_FixCodeUniqueIndexInTerminalType")]
+    public partial class FixCodeUniqueIndexInTerminalType : Migration
     {
         /// <inheritdoc />
-        protected override void Up(Microsoft.EntityFrameworkCore.Migrations.MigrationBuilder migrationBuilder)
+        protected override void Up(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.DropIndex(
                 name: "IX_TerminalType_Code",
@@ -20,7 +24,7 @@ namespace Migrations.SqlServer.Data.Migrations
         }
 
         /// <inheritdoc />
-        protected override void Down(Microsoft.EntityFrameworkCore.Migrations.MigrationBuilder migrationBuilder)
+        protected override void Down(MigrationBuilder migrationBuilder)
         {
             migrationBuilder.DropIndex(
                 name: "IX_TerminalTypes_Code",

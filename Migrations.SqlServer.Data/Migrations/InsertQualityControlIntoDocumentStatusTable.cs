@@ -1,13 +1,15 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 using Microsoft.EntityFrameworkCore.Migrations;
+using Shared.Data.DbContexts;
+using Shared.Data.Managers;
 using SqlKata.Execution;
 
 #nullable disable
 
 namespace Migrations.SqlServer.Data.Migrations
 {
-    [DbContext(typeof(Shared.Data.DbContexts.AppDbContext))]
+    [DbContext(typeof(AppDbContext))]
     [Migration("20250521113745_InsertQualityControlIntoDocumentStatusTable")]
     public partial class InsertQualityControlIntoDocumentStatusTable : Migration
     {
@@ -16,17 +18,17 @@ namespace Migrations.SqlServer.Data.Migrations
         /// <inheritdoc />
         protected override void Up(MigrationBuilder migrationBuilder)
         {
-            Shared.Data.Managers.SqlKataManager.GetQueryFactory().Query("DocumentStatuses")
+            SqlKataManager.GetQueryFactory().Query("DocumentStatuses")
                 .Insert(new { Id = QualityControlId, Code = "qualitycontrol", Description = "Controlo de qualidade" },
-                    Shared.Data.Managers.SqlKataManager.GetTransaction());
+                    SqlKataManager.GetTransaction());
         }
 
         /// <inheritdoc />
         protected override void Down(MigrationBuilder migrationBuilder)
         {
-            Shared.Data.Managers.SqlKataManager.GetQueryFactory().Query("DocumentStatuses")
+            SqlKataManager.GetQueryFactory().Query("DocumentStatuses")
                 .Where("Id", QualityControlId)
-                .Delete(Shared.Data.Managers.SqlKataManager.GetTransaction());
+                .Delete(SqlKataManager.GetTransaction());
         }
     }
 }

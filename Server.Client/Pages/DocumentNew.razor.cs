@@ -263,7 +263,7 @@ namespace Server.Client.Pages
                         }
                     }
                 };
-            var supplierDialog = await DialogService.ShowAsync<Server.Client.Dialogs.SupplierSearchDialog>(null, supplierSearchParameters, options);
+            var supplierDialog = await DialogService.ShowAsync<SupplierSearchDialog>(null, supplierSearchParameters, options);
             var supplierDialogResult = await supplierDialog.Result;
 
             // Closing or cancelling the dialog leaves any previously chosen supplier unchanged.
@@ -285,7 +285,7 @@ namespace Server.Client.Pages
         {
             var options = new DialogOptions { FullScreen = true };
             var customerSearchParameters = new DialogParameters<CustomerSearchDialog>();
-            var customerDialog = await DialogService.ShowAsync<Server.Client.Dialogs.CustomerSearchDialog>(null, customerSearchParameters, options);
+            var customerDialog = await DialogService.ShowAsync<CustomerSearchDialog>(null, customerSearchParameters, options);
             var customerDialogResult = await customerDialog.Result;
 
             // Closing the dialog without a choice keeps the current customer.
