@@ -62,7 +62,7 @@ public partial class DocumentLineAllocationDetailDialog
     /// A zero difference shows one non-breaking space (char 160) rather than "0", so the text
     /// element keeps its height.
     /// </summary>
-    private string QuantityDifferenceStr => QuantityDifference == decimal.Zero ? new string(Convert.ToChar(160), 1) : QuantityDifference.ToString();
+    private string QuantityDifferenceStr => QuantityDifference == decimal.Zero ? "\u00A0" : QuantityDifference.ToString();
 
 
     protected override async Task OnInitializedAsync()
